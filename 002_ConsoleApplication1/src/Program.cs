@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace ConsoleApplication1
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            try
+            {
+                string[] files = Directory.GetFiles(@"d:\User\new_files_1\1 пик");
+                // The header is appended on every run, so repeated runs stack several tables in
+                // one file.
+                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,mks");
+                for (int i = 0; i < files.Length; i++)
+                {
+                    double[] ar = Sort.FileToDoubleArray(files[i]);
+                    string e3 = Sort.ThirdSort(ar); 
+                    List<double> qwe = new List<double>();
+                    // Only the first Sort.N slots hold the sorted data. The rest are work space.
+                    for (int q = 0; q < Sort.N; q++)
+                    {
+                        qwe.Add(Sort.ArrayForSort[q]);
+                    }
+                    qwe.CopyTo(ar);
+                    Sort.CheckSort(ar);
+                    // The variant is the fifth character from the end of the path. For
+                    // "...\x1.txt" it is '1'.
+                    string s = "\n" + files[i][files[i].Length - 5].ToString() + "\t"
+                        + ar.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + e3;
+                    File.AppendAllText(@"d:\Сортировка.xls", s);
+                }
+               
+                Console.WriteLine("А программка то завершилась");
+            }
+            catch (Exception msg)
+            {
+                // Any failure, including a failed order check, stops the loop and prints only its
+                // message.
+                Console.WriteLine(msg.Message);
+            }
+        }
+    }
+}
