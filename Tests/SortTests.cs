@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace ConsoleApplication1
@@ -7,6 +9,60 @@ namespace ConsoleApplication1
     // static state and xunit runs the tests of one class one after another.
     public class SortTests
     {
+        [Fact]
+        public void MainSortsEveryFileOfTheDataFolderAndAppendsItsRow()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string start = Directory.GetCurrentDirectory();
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            foreach (string folder in new[] { @"d:\Иван\new_files_1\1 пик", @"d:\User\new_files_1\1 пик" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, folder));
+                File.WriteAllText(Path.Combine(dir, folder, "00000702501.txt"), "5 3 8 1 9 2 7");
+                File.WriteAllText(Path.Combine(dir, folder, "00000400002.txt"), "1 2 3 4");
+                File.WriteAllText(Path.Combine(dir, folder, "00100007503.txt"), "9 8 7 7 6 5");
+            }
+            try
+            {
+                Directory.SetCurrentDirectory(dir);
+                Console.SetOut(output);
+                typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+            }
+            finally
+            {
+                Console.SetOut(console);
+                Directory.SetCurrentDirectory(start);
+            }
+
+            string[] sheet = File.ReadAllText(Path.Combine(dir, @"d:\Сортировка.xls")).Split('\n');
+            Directory.Delete(dir, true);
+            Assert.Equal("Sort 1", sheet[0]);
+            Assert.Equal("Variant\tElements\t% of chaos\tTime,mks", sheet[1]);
+            string[] rows = sheet.Skip(2).Select(r => r.Substring(0, r.LastIndexOf('\t'))).OrderBy(r => r).ToArray();
+            Assert.Equal(new[] { "1\t7\t25", "2\t4\t0", "3\t6\t75" }, rows);
+            Assert.Equal("А программка то завершилась", output.ToString().Trim().Split('\n').Last());
+        }
+
+        [Theory]
+        [InlineData(new double[] { 3, 1, 2, 3, 1, 5, 2 })]
+        [InlineData(new double[] { 9, 8, 7, 6, 5, 4, 3, 2, 1 })]
+        [InlineData(new double[] { 42 })]
+        public void ThirdSortLeavesTheInputInOrderInTheFirstNSlots(double[] a)
+        {
+            Sort.ThirdSort(a);
+            Assert.Equal(a.OrderBy(x => x), Sort.ArrayForSort.GetRange(0, Sort.N));
+        }
+
+        [Fact]
+        public void ThirdSortIsRightOnASecondCall()
+        {
+            Sort.ThirdSort(new double[] { 5, 3, 8, 1, 9, 2, 7 });
+            Assert.Equal(new double[] { 1, 2, 3, 5, 7, 8, 9 }, Sort.ArrayForSort.GetRange(0, 7));
+            Sort.ThirdSort(new double[] { 6, 4, 2, 0, 1 });
+            Assert.Equal(new double[] { 0, 1, 2, 4, 6 }, Sort.ArrayForSort.GetRange(0, 5));
+        }
+
         [Fact]
         public void FirstSortOrdersAnArrayWithDuplicates()
         {

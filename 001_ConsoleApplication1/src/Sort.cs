@@ -100,7 +100,7 @@ namespace ConsoleApplication1
         private static int _d;
         private static bool _e; 
         /// <summary>
-        /// Static, so the half that held the last result carries over into the next ThirdSort call.
+        /// True while the data to read lies in the lower half. Set back by every ThirdSort call.
         /// </summary>
         private static bool flag = true;
         
@@ -116,6 +116,7 @@ namespace ConsoleApplication1
             }
 
             int index = 0;
+            flag = true;
 
             foreach(double elem in a)
             {
@@ -163,18 +164,13 @@ namespace ConsoleApplication1
                     //decreasing
                     if (ArrayForSort[_k] > ArrayForSort[_m])
                     {
-                        if (_k == _m)
-                        {
-                            ArrayForSort[_j] = ArrayForSort[_k];
-                            flag = !flag;
-                        }
                         ArrayForSort[_j] = ArrayForSort[_m];
                         _j = _j + _d;
                         _m--;
-                        if (ArrayForSort[_m + 1] <= ArrayForSort[_k]) continue;
+                        if (ArrayForSort[_m + 1] <= ArrayForSort[_m]) continue;
                         do
                         {
-                            ArrayForSort[_j] = ArrayForSort[_m];
+                            ArrayForSort[_j] = ArrayForSort[_k];
                             _k++;
                             _j = _j + _d;
                         } while (ArrayForSort[_k - 1] <= ArrayForSort[_k]);
@@ -192,6 +188,7 @@ namespace ConsoleApplication1
                     if (_k == _m)
                     {
                         ArrayForSort[_j] = ArrayForSort[_k];
+                        flag = !flag;
                         break;
                     }
                     ArrayForSort[_j] = ArrayForSort[_k];
@@ -212,8 +209,9 @@ namespace ConsoleApplication1
                 }
             } while (_e);
 
-            // When the final pass leaves flag false, the list is reversed before it is read back.
-            if (!flag) ArrayForSort.Reverse();
+            // When the final pass leaves flag false, the result lies in the upper half and is moved
+            // down to slots 0..N-1 before it is read back.
+            if (!flag) ArrayForSort.RemoveRange(0, N);
             
             t.Stop();
             // Milliseconds as text, in the same unit as FirstSort.

@@ -94,6 +94,7 @@ namespace ConsoleApplication1
         {
             // Clears earlier contents, because the list is shared by every call.
             ArrayForSort.RemoveAll(pred1);
+            s = true;
             foreach (double b in a)
             {
                 ArrayForSort.Add(b); 
@@ -108,9 +109,9 @@ namespace ConsoleApplication1
             Stopwatch sw = new Stopwatch();
             sw.Start();
             N2();
-            // If the last pass left its result running the other way, the list is reversed to put
-            // it in ascending order. The timer covers this step too.
-            if(!s) ArrayForSort.Reverse();
+            // If the last pass left its result in the upper half, it is moved down to slots
+            // 0..N-1. The timer covers this step too.
+            if(!s) ArrayForSort.RemoveRange(0, N);
             sw.Stop();
             return sw.Elapsed.TotalMilliseconds.ToString();
         }
@@ -155,6 +156,7 @@ namespace ConsoleApplication1
                 if(i==j)
                 {
                     ArrayForSort[k] = ArrayForSort[i];
+                    s = !s;
                     N13();
                 }
                 else N4();
@@ -190,23 +192,18 @@ namespace ConsoleApplication1
         }
         private static void N8()
         {
-            if(i==j) 
-            {
-                ArrayForSort[k] = ArrayForSort[i];
-                s = !s;
-            }
             ArrayForSort[k] = ArrayForSort[j];
             k += d;
             j--;
-            if(ArrayForSort[j + 1] <= ArrayForSort[i])
+            if(ArrayForSort[j + 1] <= ArrayForSort[j])
             {
                 N3();
             }
-            N9();
+            else N9();
         }
         private static void N9()
         {
-            ArrayForSort[k] = ArrayForSort[j];
+            ArrayForSort[k] = ArrayForSort[i];
             i++;
             k += d;
             if(ArrayForSort[i-1] <= ArrayForSort[i]) N9();
