@@ -38,7 +38,7 @@ namespace ConsoleApplication1
             string[] sheet = File.ReadAllText(Path.Combine(dir, @"d:\Сортировка.xls")).Split('\n');
             Directory.Delete(dir, true);
             Assert.Equal("Sort 1", sheet[0]);
-            Assert.Equal("Variant\tElements\t% of chaos\tTime,mks", sheet[1]);
+            Assert.Equal("Variant\tElements\t% of chaos\tTime,ms", sheet[1]);
             string[] rows = sheet.Skip(2).Select(r => r.Substring(0, r.LastIndexOf('\t'))).OrderBy(r => r).ToArray();
             Assert.Equal(new[] { "1\t7\t25", "2\t4\t0", "3\t6\t75" }, rows);
             Assert.Equal("А программка то завершилась", output.ToString().Trim().Split('\n').Last());
@@ -61,6 +61,18 @@ namespace ConsoleApplication1
             Assert.Equal(new double[] { 1, 2, 3, 5, 7, 8, 9 }, Sort.ArrayForSort.GetRange(0, 7));
             Sort.ThirdSort(new double[] { 6, 4, 2, 0, 1 });
             Assert.Equal(new double[] { 0, 1, 2, 4, 6 }, Sort.ArrayForSort.GetRange(0, 5));
+        }
+
+        [Theory]
+        [InlineData("/data/1 пик/00100000001.txt", "0")]
+        [InlineData("/data/1 пик/00100002502.txt", "25")]
+        [InlineData("/data/1 пик/00050005003.txt", "50")]
+        [InlineData("/data/1 пик/00050007504.txt", "75")]
+        [InlineData("/data/1 пик/00050010005.txt", "100")]
+        [InlineData("/data/1 пик/numbers.txt", "100")]
+        public void GetDesorderReadsTheCodeOfAFileNameJoinedWithSlash(string path, string expected)
+        {
+            Assert.Equal(expected, Sort.GetDesorder(path));
         }
 
         [Fact]

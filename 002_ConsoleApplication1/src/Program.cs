@@ -13,7 +13,7 @@ namespace ConsoleApplication1
                 string[] files = Directory.GetFiles(@"d:\User\new_files_1\1 пик");
                 // The header is appended on every run, so repeated runs stack several tables in
                 // one file.
-                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,mks");
+                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,ms");
                 for (int i = 0; i < files.Length; i++)
                 {
                     double[] ar = Sort.FileToDoubleArray(files[i]);

@@ -72,13 +72,13 @@ namespace ConsoleApplication1
         }//Проверка сортировки
         public static string GetDesorder(string s)
         {
-            // A backslash, then six digits, then a three-digit disorder code, then two digits, so
-            // only the file name part of a path matches.
-            Regex e1 = new Regex(@"[\\][0-9]{6}000[0-9]{2}");
-            Regex e2 = new Regex(@"[\\][0-9]{6}025[0-9]{2}");
-            Regex e3 = new Regex(@"[\\][0-9]{6}050[0-9]{2}");
-            Regex e4 = new Regex(@"[\\][0-9]{6}075[0-9]{2}");
-            Regex e5 = new Regex(@"[\\][0-9]{6}100[0-9]{2}");
+            // A path separator (backslash or slash), then six digits, then a three-digit disorder
+            // code, then two digits, so only the file name part of a path matches.
+            Regex e1 = new Regex(@"[\\/][0-9]{6}000[0-9]{2}");
+            Regex e2 = new Regex(@"[\\/][0-9]{6}025[0-9]{2}");
+            Regex e3 = new Regex(@"[\\/][0-9]{6}050[0-9]{2}");
+            Regex e4 = new Regex(@"[\\/][0-9]{6}075[0-9]{2}");
+            Regex e5 = new Regex(@"[\\/][0-9]{6}100[0-9]{2}");
             // The first matching code wins. A name with no 000/025/050/075 code, including 100,
             // gives "100".
             if(e1.IsMatch(s)) return "0";
