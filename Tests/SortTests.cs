@@ -22,6 +22,8 @@ namespace ConsoleApplication1
                 File.WriteAllText(Path.Combine(dir, folder, "00000702501.txt"), "5 3 8 1 9 2 7");
                 File.WriteAllText(Path.Combine(dir, folder, "00000400002.txt"), "1 2 3 4");
                 File.WriteAllText(Path.Combine(dir, folder, "00100007503.txt"), "9 8 7 7 6 5");
+                File.WriteAllText(Path.Combine(dir, folder, "00000905004.txt"),
+                    string.Join(" ", Enumerable.Range(0, 20000).Select(x => x * 7919 % 20000)));
             }
             try
             {
@@ -40,7 +42,7 @@ namespace ConsoleApplication1
             Assert.Equal("Sort 1", sheet[0]);
             Assert.Equal("Variant\tElements\t% of chaos\tTime,ms", sheet[1]);
             string[] rows = sheet.Skip(2).Select(r => r.Substring(0, r.LastIndexOf('\t'))).OrderBy(r => r).ToArray();
-            Assert.Equal(new[] { "1\t7\t25", "2\t4\t0", "3\t6\t75" }, rows);
+            Assert.Equal(new[] { "1\t7\t25", "2\t4\t0", "3\t6\t75", "4\t20000\t50" }, rows);
             Assert.Equal("А программка то завершилась", output.ToString().Trim().Split('\n').Last());
         }
 

@@ -125,6 +125,8 @@ namespace ConsoleApplication1
         }
         
 
+        // Each step ends by calling the next. The project files build this code optimized and
+        // without tiering, so those tail calls become jumps and do not fill the stack.
         private static void N2()
         {
             // s picks the source half. When true, runs are read from 0..N-1 and written from N
