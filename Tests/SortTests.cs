@@ -29,7 +29,9 @@ namespace ConsoleApplication1
             {
                 Directory.SetCurrentDirectory(dir);
                 Console.SetOut(output);
-                typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                // Twice: the second run's table must start on a line of its own.
+                for (int run = 0; run < 2; run++)
+                    typeof(Program).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
             }
             finally
             {
@@ -41,7 +43,9 @@ namespace ConsoleApplication1
             Directory.Delete(dir, true);
             Assert.Equal("Sort 1", sheet[0]);
             Assert.Equal("Variant\tElements\t% of chaos\tTime,ms", sheet[1]);
-            string[] rows = sheet.Skip(2).Select(r => r.Substring(0, r.LastIndexOf('\t'))).OrderBy(r => r).ToArray();
+            Assert.Equal(new[] { "Sort 1", sheet[1] }, sheet.Skip(6).Take(2));
+            Assert.Equal("", sheet.Last());
+            string[] rows = sheet.Skip(2).Take(4).Select(r => r.Substring(0, r.LastIndexOf('\t'))).OrderBy(r => r).ToArray();
             Assert.Equal(new[] { "1\t7\t25", "2\t4\t0", "3\t6\t75", "4\t20000\t50" }, rows);
             Assert.Equal("А программка то завершилась", output.ToString().Trim().Split('\n').Last());
         }

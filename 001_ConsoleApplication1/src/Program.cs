@@ -12,7 +12,7 @@ namespace ConsoleApplication1
                 string[] files = Directory.GetFiles(@"d:\Иван\new_files_1\1 пик");
                 // The header is appended on every run, so repeated runs stack their blocks in the
                 // same sheet.
-                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,ms");
+                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,ms\n");
                 for (int i = 0; i < files.Length; i++)
                 {
                     
@@ -35,7 +35,7 @@ namespace ConsoleApplication1
                     
                     // Takes the fifth character from the end of the path as the variant label. For
                     // "data3.txt" that is '3'.
-                    string write = "\n" + files[i][files[i].Length - 5] + "\t" + array.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + time;
+                    string write = files[i][files[i].Length - 5] + "\t" + array.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + time + "\n";
                     File.AppendAllText(@"d:\Сортировка.xls", write);
                     
                 }

@@ -13,7 +13,7 @@ namespace ConsoleApplication1
                 string[] files = Directory.GetFiles(@"d:\User\new_files_1\1 пик");
                 // The header is appended on every run, so repeated runs stack several tables in
                 // one file.
-                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,ms");
+                File.AppendAllText(@"d:\Сортировка.xls", "Sort 1\nVariant\tElements\t% of chaos\tTime,ms\n");
                 for (int i = 0; i < files.Length; i++)
                 {
                     double[] ar = Sort.FileToDoubleArray(files[i]);
@@ -28,8 +28,8 @@ namespace ConsoleApplication1
                     Sort.CheckSort(ar);
                     // The variant is the fifth character from the end of the path. For
                     // "...\x1.txt" it is '1'.
-                    string s = "\n" + files[i][files[i].Length - 5].ToString() + "\t"
-                        + ar.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + e3;
+                    string s = files[i][files[i].Length - 5].ToString() + "\t"
+                        + ar.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + e3 + "\n";
                     File.AppendAllText(@"d:\Сортировка.xls", s);
                 }
                
