@@ -76,18 +76,18 @@ namespace ConsoleApplication1
         /// </summary>
         public static string GetDesorder(string s)
         {
-                Regex re450 = new Regex(@"[][0-9]{6}000[0-9]{2}");
-                Regex re100 = new Regex(@"[][0-9]{6}025[0-9]{2}");
-                Regex re90 = new Regex(@"[][0-9]{6}050[0-9]{2}");
-                Regex re80 = new Regex(@"[][0-9]{6}075[0-9]{2}");
-                Regex re70 = new Regex(@"[][0-9]{6}100[0-9]{2}");
-                if (re450.IsMatch(s)) return "0";
+                Regex re0 = new Regex(@"[][0-9]{6}000[0-9]{2}");
+                Regex re25 = new Regex(@"[][0-9]{6}025[0-9]{2}");
+                Regex re50 = new Regex(@"[][0-9]{6}050[0-9]{2}");
+                Regex re75 = new Regex(@"[][0-9]{6}075[0-9]{2}");
+                Regex re100 = new Regex(@"[][0-9]{6}100[0-9]{2}");
+                if (re0.IsMatch(s)) return "0";
 
-                if (re100.IsMatch(s)) return "25";
+                if (re25.IsMatch(s)) return "25";
 
-                if (re90.IsMatch(s)) return "50";
+                if (re50.IsMatch(s)) return "50";
 
-                if (re80.IsMatch(s)) return "75";
+                if (re75.IsMatch(s)) return "75";
 
                 return "100";
         }
