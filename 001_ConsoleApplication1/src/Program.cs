@@ -17,7 +17,6 @@ namespace ConsoleApplication1
                 {
                     
                     double[] array = Sort.FileToDoubleArray(files[i]);
-                    double[] arraybeforesort = array;
                     
                     string time = Sort.ThirdSort(array);
                     System.Collections.Generic.List<double> buffer1 = new System.Collections.Generic.List<double>();

@@ -120,8 +120,7 @@ namespace ConsoleApplication1
 
             foreach(double elem in a)
             {
-                var val = Convert.ToDouble(elem);
-                ArrayForSort.Add(val);
+                ArrayForSort.Add(elem);
             }
             
             // N is the real element count. Slots N to 2N-1 become the working half.
