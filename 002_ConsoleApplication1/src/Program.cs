@@ -17,19 +17,19 @@ namespace ConsoleApplication1
                 for (int i = 0; i < files.Length; i++)
                 {
                     double[] ar = Sort.FileToDoubleArray(files[i]);
-                    string e3 = Sort.ThirdSort(ar); 
-                    List<double> qwe = new List<double>();
+                    string time = Sort.ThirdSort(ar); 
+                    List<double> buffer1 = new List<double>();
                     // Only the first Sort.N slots hold the sorted data. The rest are work space.
                     for (int q = 0; q < Sort.N; q++)
                     {
-                        qwe.Add(Sort.ArrayForSort[q]);
+                        buffer1.Add(Sort.ArrayForSort[q]);
                     }
-                    qwe.CopyTo(ar);
+                    buffer1.CopyTo(ar);
                     Sort.CheckSort(ar);
                     // The variant is the fifth character from the end of the path. For
                     // "...\x1.txt" it is '1'.
                     string s = files[i][files[i].Length - 5].ToString() + "\t"
-                        + ar.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + e3 + "\n";
+                        + ar.Length + "\t" + Sort.GetDesorder(files[i]) + "\t" + time + "\n";
                     File.AppendAllText(@"d:\Сортировка.xls", s);
                 }
                
